@@ -346,6 +346,10 @@ public class GamePlayDesign : MonoBehaviour {
 		if(PlayerPrefs.GetInt("star"+(MainMenu.CurrentLevel -1)) <= BodyTrigger.Star) {
 			PlayerPrefs.SetInt("star"+(MainMenu.CurrentLevel -1),BodyTrigger.Star);	
 		}
+		// "levels" is the highest unlocked 0-based index, so the next level's is CurrentLevel.
+		if(PlayerPrefs.GetInt("levels") < MainMenu.CurrentLevel) {
+			PlayerPrefs.SetInt("levels",MainMenu.CurrentLevel);
+		}
 		// The complete panel appears 2 s later, after the crowd sound starts.
 		Invoke ("Complete",2);	
 	}

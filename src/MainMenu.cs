@@ -81,10 +81,12 @@ public class MainMenu : MonoBehaviour
         // The saved "bikes" index must be within Bikes and within the children of the store
         // panel's first child, or these lookups throw.
         Bikes[PlayerPrefs.GetInt("bikes")].SetActive(true);
+        bikeIndex = CurrentBike = PlayerPrefs.GetInt("bikes");
         StoreUpgradePanel.transform.GetChild(0).GetChild(PlayerPrefs.GetInt("bikes")).gameObject.SetActive(true);
 
         ////Control Selection
         Handle.interactable = PlayerPrefs.GetString("control") == "true" ? true : false;
+        isControl = Handle.interactable;
         // "control" holds the string "true" or "false"; any other value, including unset, counts
         // as false and enables Gravity.
         Gravity.interactable = PlayerPrefs.GetString("control") == "true" ? false : true;
@@ -345,8 +347,6 @@ public class MainMenu : MonoBehaviour
         }
         else if (ButtonName == "control")
         {
-            // isControl starts false on every load and not from the saved value, so the first
-            // toggle here can write the value already saved.
             isControl = !isControl;
             Handle.interactable = isControl;
             Gravity.interactable = !isControl;
@@ -477,7 +477,7 @@ public class MainMenu : MonoBehaviour
         else if (ButtonName == "quit")
         {
             NewGamePanel.SetActive(false);
-            QuitPanel.SetActive(false);
+            QuitPanel.SetActive(true);
         }
         else if (ButtonName == "quitYes")
         {
@@ -552,8 +552,6 @@ public class MainMenu : MonoBehaviour
             CurrentLevel = levelNum;
             Application.LoadLevelAsync(Application.loadedLevel + 1);
             LoadingPanel.SetActive(true);
-            // Lives come from bikeIndex in this session, which stays 0 until the garage is used,
-            // not from the saved bike.
             Currentlives = (bikeIndex == 0 ? 2 : bikeIndex == 1 ? 4 : 8);
             Currentlives += ReusableLives;
             if (MenuBool)
@@ -631,9 +629,8 @@ public class MainMenu : MonoBehaviour
     {
         while (true)
         {
-            // The first pick's upper bound is exclusive and leaves out the last hint; the second
-            // pick can choose any. temp must not be empty.
-            int i = UnityEngine.Random.Range(0, temp.Length - 1);
+            // Both picks can choose any hint. temp must not be empty.
+            int i = UnityEngine.Random.Range(0, temp.Length);
             hintsText.text = temp[i];
             yield return new WaitForSeconds(3);
             i = UnityEngine.Random.Range(0, temp.Length);
