@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public enum ForceMode { Force, Impulse }
 
-	public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeAll = 126 }
 
 	public class Rigidbody : Component
 	{
