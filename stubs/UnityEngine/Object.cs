@@ -68,7 +68,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : class
 		{
-			foreach (var c in components) if (c is T t && !c.destroyed) return t;
+			foreach (var c in components) if (c is T t) return t;
 			return null;
 		}
 
@@ -142,7 +142,8 @@ namespace UnityEngine
 		}
 		internal override string Describe()
 		{
-			string s = position.x != 0 || position.y != 0 || position.z != 0 ? " at " + position : "";
+			var p = position;
+			string s = p.x != 0 || p.y != 0 || p.z != 0 ? " at " + p : "";
 			return euler.x != 0 || euler.y != 0 || euler.z != 0 ? s + " rot " + euler : s;
 		}
 	}
