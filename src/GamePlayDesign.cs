@@ -148,7 +148,7 @@ public class GamePlayDesign : MonoBehaviour {
 			if(LevelPausePanel.activeSelf==false && LevelFailPanel.activeSelf==false && LevelCompletePanel.activeSelf==false){ 
 				LevelPause();
 			}
-			else
+			else if(LevelPausePanel.activeSelf)
 			{
 				LevelResume();
 			}
@@ -330,6 +330,7 @@ public class GamePlayDesign : MonoBehaviour {
 	public void LevelResume(){
 		HUD.SetActive(true);
 		LevelPausePanel.SetActive(false);
+		CancelInvoke("TimeScaleZero");
 		Time.timeScale=1;
 	}
 	public void LevelFail(){

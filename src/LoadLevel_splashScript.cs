@@ -21,8 +21,6 @@ void OnEnable(){
 	void Start () {
 	instance=this;
 	
-		start_loading ();
-		print ("come 222");
 		 if(is_splash==true){
 		 start_loading ();
 		 print ("come 222");
@@ -49,7 +47,7 @@ void OnEnable(){
 			if(slider){
 				slider.value = load_val;
 				}
-			yield return new WaitForSeconds(0.03f);
+			yield return new WaitForSecondsRealtime(0.03f);
 		}
 			switch(level_num){
      case 0:

@@ -635,6 +635,7 @@ public class MainMenu : MonoBehaviour
             yield return new WaitForSeconds(3);
             i = UnityEngine.Random.Range(0, temp.Length);
             hintsText.text = temp[i];
+            yield return new WaitForSeconds(3);
         }
     }
     public static bool isAcceleormeter = false;

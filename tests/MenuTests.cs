@@ -19,10 +19,16 @@ public class MenuTests
 		Host.Run(3.6f);
 		Assert.Equal(1, Application.loadedLevel);
 
+		// As a level-loading panel (no splash flag), started while paused: it sets the level, restarts time and
+		// loads no menu.
 		Host.Load(0);
+		UnityEngine.Object.FindObjectOfType<LoadLevel_splashScript>().is_splash = false;
+		Time.timeScale = 0;
 		Host.Call("pass_loading_level", "3");
-		Host.Run(4.1f);
+		Host.Run(4.6f);
 		Assert.Equal(3, MainMenu.CurrentLevel);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, Application.loadedLevel);
 		Assert.DoesNotContain("Slider", Host.Show());
 
 		Host.Load(0);

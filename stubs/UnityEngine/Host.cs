@@ -12,15 +12,15 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		class Routine { public MonoBehaviour owner; public IEnumerator steps; public int frame; public double due; }
-		class Timer { public Object owner; public double due; public Action act; }
+		class Routine { public MonoBehaviour owner; public IEnumerator steps; public int frame; public double due; public bool realtime; }
+		class Timer { public Object owner; public double due; public Action act; public string name; }
 
 		static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<Timer> timers = new List<Timer>();
 		static int frame;
-		static double now;
+		static double now, realNow;
 		internal static bool building;
 		internal static int? pendingLoad;
 		internal static AsyncOperation loading;
@@ -87,7 +87,8 @@ namespace UnityEngine
 			if (steps != null) Resume(new Routine { owner = owner, steps = steps });
 		}
 
-		/// <summary>Runs a coroutine to its next yield: null or WaitForSeconds(0) waits a frame, WaitForSeconds(t) t scaled seconds.</summary>
+		/// <summary>Runs a coroutine to its next yield: null or WaitForSeconds(0) waits a frame, WaitForSeconds(t) t scaled seconds,
+		/// WaitForSecondsRealtime(t) t unscaled seconds.</summary>
 		static void Resume(Routine r)
 		{
 			bool more;
@@ -96,12 +97,15 @@ namespace UnityEngine
 			routines.Remove(r);
 			if (!more) return;
 			r.frame = frame;
-			r.due = now + (r.steps.Current is WaitForSeconds w ? w.seconds : 0);
+			r.realtime = r.steps.Current is WaitForSecondsRealtime;
+			r.due = r.steps.Current is WaitForSecondsRealtime rt ? realNow + rt.seconds : now + (r.steps.Current is WaitForSeconds w ? w.seconds : 0);
 			routines.Add(r);
 		}
 
 		/// <summary>Invoke and Destroy(obj, t): due after t seconds of scaled time; an owner's destruction cancels it.</summary>
-		internal static void After(Object owner, float seconds, Action act) { timers.Add(new Timer { owner = owner, due = now + seconds, act = act }); }
+		internal static void After(Object owner, float seconds, Action act, string name = null) { timers.Add(new Timer { owner = owner, due = now + seconds, act = act, name = name }); }
+
+		internal static void Cancel(Object owner, string name) { timers.RemoveAll(t => ReferenceEquals(t.owner, owner) && t.name == name); }
 
 		internal static void DestroyNow(Object obj)
 		{
@@ -126,6 +130,7 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = 0.02f * Time.timeScale;
 			now += Time.deltaTime;
+			realNow += 0.02;
 			foreach (var b in Behaviours()) if (!b.started && Live(b)) { b.started = true; Send(b, "Start"); }
 			if (Time.timeScale > 0)
 			{
@@ -136,7 +141,7 @@ namespace UnityEngine
 			foreach (var r in routines.ToArray())
 			{
 				if (!Live(r.owner)) routines.Remove(r);
-				else if (frame > r.frame && now >= r.due - 1e-6) Resume(r);
+				else if (frame > r.frame && (r.realtime ? realNow : now) >= r.due - 1e-6) Resume(r);
 			}
 			if (loading != null && (loading.progress = Math.Min(0.9f, loading.progress + 0.004f)) >= 0.9f)
 			{

@@ -97,7 +97,8 @@ namespace UnityEngine
 		public void StartCoroutine(IEnumerator routine) { Host.StartRoutine(this, routine); }
 		public void StartCoroutine(string methodName) { StartCoroutine((IEnumerator)Host.Send(this, methodName)); }
 		public void StartCoroutine(string methodName, object value) { StartCoroutine((IEnumerator)Host.Send(this, methodName, value)); }
-		public void Invoke(string methodName, float time) { Host.After(this, time, () => Host.Send(this, methodName)); }
+		public void Invoke(string methodName, float time) { Host.After(this, time, () => Host.Send(this, methodName), methodName); }
+		public void CancelInvoke(string methodName) { Host.Cancel(this, methodName); }
 	}
 
 	public class Transform : Component, IEnumerable
