@@ -57,7 +57,7 @@ public class GamePlayDesign : MonoBehaviour {
 	static public GamePlayDesign Instance{
 		get{
 			if(instance==null){
-				instance=FindObjectOfType(typeof(GamePlayDesign)) as GamePlayDesign;
+				instance=FindObjectOfType<GamePlayDesign>();
 			}
 			return instance;
 		}
