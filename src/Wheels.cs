@@ -44,15 +44,6 @@ public class Wheels : MonoBehaviour
         }
         if (isFanOn2)
         {
-            var accelnow = 0f;
-            if (transform.parent.GetComponent<Motorcycle_Controller>().accelerate == true)
-            {
-                accelnow = 0.1f;
-            }
-            else
-            {
-                accelnow = 0f;
-            }
             // fan2 pushes backward at a fixed -10 regardless of acceleration.
             transform.parent.GetComponent<Motorcycle_Controller>().body.AddForce(new Vector3(-10f, 0f, 0f), ForceMode.Impulse);
         }
