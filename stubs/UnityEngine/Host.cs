@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		class Routine { public MonoBehaviour owner; public IEnumerator steps; public int frame; public double due; public bool realtime; }
+		class Routine { public MonoBehaviour owner; public IEnumerator steps; public int frame; public double due; }
 		class Timer { public Object owner; public double due; public Action act; public string name; }
 
 		static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
@@ -97,7 +97,6 @@ namespace UnityEngine
 			routines.Remove(r);
 			if (!more) return;
 			r.frame = frame;
-			r.realtime = r.steps.Current is WaitForSecondsRealtime;
 			r.due = r.steps.Current is WaitForSecondsRealtime rt ? realNow + rt.seconds : now + (r.steps.Current is WaitForSeconds w ? w.seconds : 0);
 			routines.Add(r);
 		}
@@ -141,7 +140,7 @@ namespace UnityEngine
 			foreach (var r in routines.ToArray())
 			{
 				if (!Live(r.owner)) routines.Remove(r);
-				else if (frame > r.frame && (r.realtime ? realNow : now) >= r.due - 1e-6) Resume(r);
+				else if (frame > r.frame && (r.steps.Current is WaitForSecondsRealtime ? realNow : now) >= r.due - 1e-6) Resume(r);
 			}
 			if (loading != null && (loading.progress = Math.Min(0.9f, loading.progress + 0.004f)) >= 0.9f)
 			{
